@@ -18,6 +18,10 @@ public static class Player {
 	public static Dictionary<string, string[]> scenes = new Dictionary<string, string[]> {
 		{ "CreateAsteroid", new[] { "Main Camera: CreateAsteroid", "Asteroid: Renderer", "SizeSlider: Slider", "NameBox: InputField", "NextSceneButton: Button", "RealCometDropdown: Dropdown" } },
 		{ "AsteroidDynamics", new[] { "Main Camera: AsteroidDynamicsScript", "SpeedSlider: Slider", "AngleSlider: Slider", "NextSceneButton: Button", "Text_AsteroidName: Text" } },
+		{ "NucleusCreator", new[] { "Main Camera: NucleusCreator", "Asteroid: Renderer", "NextSceneButton: Button", "NucleusDropdown: Dropdown", "DensityValueText: Text", "AsteroidName: Text" } },
+		{ "MantleCreator", new[] { "Main Camera: MantleCreator", "NextSceneButton: Button", "MantleDropdown: Dropdown", "RealCometDropdown: Dropdown", "DensityValueText: Text", "AsteroidName: Text" } },
+		{ "CrustCreator", new[] { "Main Camera: CrustCreator", "NextSceneButton: Button", "CrustDropdown: Dropdown", "AsteroidName: Text" } },
+		{ "AsteroidSize", new[] { "Main Camera: AsteroidSize", "Asteroid: Renderer", "SizeSlider: Slider", "NextSceneButton: Button", "AsteroidName: Text" } },
 	};
 
 	static List<MonoBehaviour> scripts = new List<MonoBehaviour> ();

@@ -57,8 +57,7 @@ public class AsteroidSize : MonoBehaviour {
 
 	public void NextScene() {
 		Debug.Log ("See me if you left-click, but not if you right-click.");
-		// Size is not saved here, so AsteroidDynamics reads whatever AsteroidSize value was stored
-		// earlier.
+		PlayerPrefs.SetFloat ("AsteroidSize", asteroidSizeSlider.value);
 		Application.LoadLevel ("AsteroidDynamics");
 	}
 }

@@ -38,8 +38,6 @@ public class CrustCreator : MonoBehaviour {
 		Destroy (asteroidObject);
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
-		// This instance and the one below are both created, so two copies sit at the origin.
-		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
 		defaultAsteroidModel = 0;
 		defaultCrustMaterial = 0;
 
@@ -57,8 +55,6 @@ public class CrustCreator : MonoBehaviour {
 	void Update () {
 
 		if (crustDropdown.value != defaultCrustMaterial) {
-			// Found by name at scene scope; with two copies present, either may be the one
-			// recoloured.
 			asteroidMaterialObject = GameObject.Find ("default");
 			asteroidMaterialObject.GetComponent<Renderer> ().material = crustMaterial [crustDropdown.value];
 

@@ -57,7 +57,7 @@ public class MantleCreator : MonoBehaviour {
 
 		mantleDensityStrings [0] = "12 kg/m3";
 		mantleDensityStrings [1] = "17 kg/m3";
-		mantleDensityStrings [2] = "33 kgm/m3";
+		mantleDensityStrings [2] = "33 kg/m3";
 
 		Debug.Log (mantleDensityStrings [1]);
 

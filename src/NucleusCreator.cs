@@ -50,7 +50,7 @@ public class NucleusCreator : MonoBehaviour {
 
 		nucleusDensityStrings [0] = "10 kg/m3";
 		nucleusDensityStrings [1] = "15 kg/m3";
-		nucleusDensityStrings [2] = "30 kgm/m3";
+		nucleusDensityStrings [2] = "30 kg/m3";
 
 		Debug.Log (nucleusDensityStrings [1]);
 

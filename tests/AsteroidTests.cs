@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static: tests run one at a time.
@@ -16,6 +17,14 @@ public class AsteroidTests {
 			Player.Run (line);
 	}
 
+	static string TextOf (string name) {
+		return GameObject.Find (name).GetComponent<Text> ().text;
+	}
+
+	static string MaterialOf (string name) {
+		return GameObject.Find (name).GetComponent<Renderer> ().material.name;
+	}
+
 	[Fact]
 	public void CreateAsteroidStoresNameSizeAndModelForDynamics () {
 		Play ("load CreateAsteroid", "NameBox Ceres", "RealCometDropdown 1", "SizeSlider 2.5");
@@ -28,6 +37,70 @@ public class AsteroidTests {
 		Assert.Equal (1, PlayerPrefs.GetInt ("AsteroidModel"));
 		Assert.Equal ("AsteroidDynamics", Application.loadedLevelName);
 		Assert.Equal (2.5f, GameObject.Find ("Asteroid1(Clone)").transform.localScale.y);
-		Assert.Equal ("Ceres", GameObject.Find ("Text_AsteroidName").GetComponent<UnityEngine.UI.Text> ().text);
+		Assert.Equal ("Ceres", TextOf ("Text_AsteroidName"));
+	}
+
+	[Fact]
+	public void NucleusCreatorColoursTheAsteroidAndShowsItsDensity () {
+		PlayerPrefs.SetString ("AsteroidName", "Vesta");
+		Play ("load NucleusCreator");
+		Assert.Equal ("10 kg/m3", TextOf ("DensityValueText"));
+		Assert.Equal ("Vesta", TextOf ("AsteroidName"));
+
+		Play ("NucleusDropdown 2");
+		Assert.Equal ("nucleusMaterials 2", MaterialOf ("Asteroid"));
+		Assert.Equal ("30 kg/m3", TextOf ("DensityValueText"));
+
+		Play ("click NextScene");
+		Assert.Equal ("MantleCreator", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void MantleCreatorRebuildsTheModelAndStoresModelAndMantle () {
+		Play ("load MantleCreator", "RealCometDropdown 1", "MantleDropdown 2");
+		Assert.Null (GameObject.Find ("Asteroid0(Clone)"));
+		Assert.NotNull (GameObject.Find ("Asteroid1(Clone)"));
+		Assert.Equal ("mantleMaterial 2", MaterialOf ("default"));
+		Assert.Equal ("33 kg/m3", TextOf ("DensityValueText"));
+
+		Play ("click NextScene");
+		Assert.Equal (1, PlayerPrefs.GetInt ("AsteroidModel"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("AsteroidMantle"));
+		Assert.Equal ("CrustCreator", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void CrustCreatorColoursTheOneStoredModel () {
+		PlayerPrefs.SetInt ("AsteroidModel", 2);
+		Play ("load CrustCreator", "CrustDropdown 1");
+		Assert.Single (GameObject.scene, g => g.name == "Asteroid2(Clone)");
+		Assert.Equal ("crustMaterial 1", MaterialOf ("default"));
+
+		Play ("click NextScene");
+		Assert.Equal (1, PlayerPrefs.GetInt ("AsteroidCrust"));
+		Assert.Equal ("AsteroidSize", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AsteroidSizeScalesTheModelAndDynamicsShowsThatSize () {
+		PlayerPrefs.SetInt ("AsteroidModel", 1);
+		PlayerPrefs.SetInt ("AsteroidMantle", 2);
+		PlayerPrefs.SetFloat ("AsteroidSize", 1);
+		Play ("load AsteroidSize", "SizeSlider 4");
+		Assert.Null (GameObject.Find ("Asteroid"));
+		Assert.Equal ("mantleMaterial 2", MaterialOf ("Asteroid1(Clone)"));
+		Assert.Equal (4f, GameObject.Find ("Asteroid1(Clone)").transform.localScale.z);
+
+		Play ("click NextScene");
+		Assert.Equal ("AsteroidDynamics", Application.loadedLevelName);
+		Assert.Equal (4f, GameObject.Find ("Asteroid1(Clone)").transform.localScale.x);
+	}
+
+	[Fact]
+	public void AsteroidDynamicsStoresTheSpeedAndAsksForChoosePlanet () {
+		Play ("load AsteroidDynamics", "SpeedSlider 7", "click NextScene");
+		Assert.Equal (7f, PlayerPrefs.GetFloat ("AsteroidSpeed"));
+		Assert.Equal ("ChoosePlanet", Application.requestedLevel);
+		Assert.Equal ("AsteroidDynamics", Application.loadedLevelName);
 	}
 }
