@@ -22,6 +22,11 @@ public static class Player {
 		{ "MantleCreator", new[] { "Main Camera: MantleCreator", "NextSceneButton: Button", "MantleDropdown: Dropdown", "RealCometDropdown: Dropdown", "DensityValueText: Text", "AsteroidName: Text" } },
 		{ "CrustCreator", new[] { "Main Camera: CrustCreator", "NextSceneButton: Button", "CrustDropdown: Dropdown", "AsteroidName: Text" } },
 		{ "AsteroidSize", new[] { "Main Camera: AsteroidSize", "Asteroid: Renderer", "SizeSlider: Slider", "NextSceneButton: Button", "AsteroidName: Text" } },
+		{ "NameSupernova", new[] { "Main Camera: NameCreator GeneralUI", "NameBox: InputField", "NextSceneButton: Button", "SupernovaName: Text" } },
+		{ "ChooseSupernova", new[] { "Main Camera: ChooseSupernova GeneralUI", "PlanetName: Text", "SupernovaName: Text", "Type IA:", "Type IB:", "CoreCollapse:" } },
+		{ "TypeIA", new[] { "Main Camera: GeneralUI", "SupernovaName: Text" } },
+		{ "TypeIB", new[] { "Main Camera: GeneralUI", "SupernovaName: Text" } },
+		{ "CoreCollapse", new[] { "Main Camera: GeneralUI", "SupernovaName: Text" } },
 	};
 
 	static List<MonoBehaviour> scripts = new List<MonoBehaviour> ();
@@ -80,21 +85,31 @@ public static class Player {
 				var type = typeof (GeneralUI).Assembly.GetType (typeName) ?? typeof (GameObject).Assembly.GetType ("UnityEngine." + typeName) ?? typeof (GameObject).Assembly.GetType ("UnityEngine.UI." + typeName);
 				var component = typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (gameObject, null);
 				if (component is MonoBehaviour) scripts.Add ((MonoBehaviour)component);
-				Inspect (component);
 			}
 		}
+		Inspect (level);
 		foreach (var script in scripts)
 			Call (script, "Start");
 	}
 
-	// Inspector values: blank placeholders.
-	static void Inspect (object component) {
-		foreach (var field in component.GetType ().GetFields ()) {
-			if (field.FieldType != typeof (Material[])) continue;
-			var materials = new Material[3];
-			for (int i = 0; i < 3; i++)
-				materials [i] = new Material { name = field.Name + " " + i };
-			field.SetValue (component, materials);
+	// Inspector values: the scenes' own, and blank placeholder materials.
+	static void Inspect (string level) {
+		var camera = GameObject.Find ("Main Camera");
+		if (level == "NameSupernova") camera.GetComponent<GeneralUI> ().nextSceneName = "ChooseSupernova";
+		var carousel = camera.GetComponent<ChooseSupernova> ();
+		if (carousel) {
+			carousel.supernova = new[] { GameObject.Find ("Type IA"), GameObject.Find ("Type IB"), GameObject.Find ("CoreCollapse") };
+			carousel.tempSupernova = new GameObject[3];
+			carousel.supernovaPositions = new[] { new Vector3 (0, 0, 0), new Vector3 (4, 0, 0), new Vector3 (-4, 0, 0) };
+		}
+		foreach (var script in scripts) {
+			foreach (var field in script.GetType ().GetFields ()) {
+				if (field.FieldType != typeof (Material[])) continue;
+				var materials = new Material[3];
+				for (int i = 0; i < 3; i++)
+					materials [i] = new Material { name = field.Name + " " + i };
+				field.SetValue (script, materials);
+			}
 		}
 	}
 

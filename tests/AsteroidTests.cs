@@ -1,25 +1,8 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
-// The engine's state is static: tests run one at a time.
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
-
 /// <summary>The asteroid builder's scenes, played through the player.</summary>
-public class AsteroidTests {
-
-	public AsteroidTests () {
-		PlayerPrefs.values.Clear ();
-	}
-
-	static void Play (params string[] lines) {
-		foreach (var line in lines)
-			Player.Run (line);
-	}
-
-	static string TextOf (string name) {
-		return GameObject.Find (name).GetComponent<Text> ().text;
-	}
+public class AsteroidTests : PlayerTest {
 
 	static string MaterialOf (string name) {
 		return GameObject.Find (name).GetComponent<Renderer> ().material.name;
