@@ -27,6 +27,10 @@ public static class Player {
 		{ "TypeIA", new[] { "Main Camera: GeneralUI", "SupernovaName: Text" } },
 		{ "TypeIB", new[] { "Main Camera: GeneralUI", "SupernovaName: Text" } },
 		{ "CoreCollapse", new[] { "Main Camera: GeneralUI", "SupernovaName: Text" } },
+		{ "MouseLook", new[] { "Main Camera: MouseLook Rigidbody" } },
+		{ "RotateAsteroid", new[] { "Main Camera:", "Asteroid: RotateAsteroid" } },
+		{ "Inverter", new[] { "Main Camera:", "Sky: MeshFilter Inverter" } },
+		{ "FTLink", new[] { "Main Camera: FTLink" } },
 	};
 
 	static List<MonoBehaviour> scripts = new List<MonoBehaviour> ();
@@ -92,8 +96,10 @@ public static class Player {
 			Call (script, "Start");
 	}
 
-	// Inspector values: the scenes' own, and blank placeholder materials.
+	// Inspector values: the scenes' own, and blank placeholder meshes and materials.
 	static void Inspect (string level) {
+		var sky = GameObject.Find ("Sky");
+		if (sky) sky.GetComponent<MeshFilter> ().mesh = new Mesh { name = "Placeholder", triangles = new[] { 0, 1, 2, 0, 2, 3 } };
 		var camera = GameObject.Find ("Main Camera");
 		if (level == "NameSupernova") camera.GetComponent<GeneralUI> ().nextSceneName = "ChooseSupernova";
 		var carousel = camera.GetComponent<ChooseSupernova> ();

@@ -5,11 +5,12 @@ using Xunit;
 // The engine's state is static: tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>Plays scenes through the player, from empty PlayerPrefs.</summary>
+/// <summary>Plays scenes through the player, from empty PlayerPrefs and a still mouse.</summary>
 public abstract class PlayerTest {
 
 	protected PlayerTest () {
 		PlayerPrefs.values.Clear ();
+		Input.axes.Clear ();
 	}
 
 	protected static void Play (params string[] lines) {
