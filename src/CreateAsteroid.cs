@@ -38,9 +38,9 @@ public class CreateAsteroid : MonoBehaviour {
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
 		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
-		// Starts at 0, so a saved model other than 0 is swapped for the dropdown's model on the
-		// first Update.
-		defaultAsteroidModel = 0;
+		// Starts at the saved model, so a saved model other than the dropdown's is swapped for the
+		// dropdown's model on the first Update.
+		defaultAsteroidModel = PlayerPrefs.GetInt ("AsteroidModel");
 
 
 	}

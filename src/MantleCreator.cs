@@ -48,7 +48,7 @@ public class MantleCreator : MonoBehaviour {
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
 		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
-		defaultAsteroidModel = 0;
+		defaultAsteroidModel = PlayerPrefs.GetInt ("AsteroidModel");
 		defaultMantleMaterial = 0;
 
 		asteroidNameText = GameObject.Find ("AsteroidName").GetComponent<Text> ();
@@ -61,8 +61,8 @@ public class MantleCreator : MonoBehaviour {
 
 		Debug.Log (mantleDensityStrings [1]);
 
-		// Uses the model default 0 as the index, which shows the first mantle label at start.
-		mantleDensityText.text = mantleDensityStrings [defaultAsteroidModel];
+		// Uses the mantle default 0 as the index, which shows the first mantle label at start.
+		mantleDensityText.text = mantleDensityStrings [defaultMantleMaterial];
 	}
 
 	void Update () {

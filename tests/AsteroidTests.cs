@@ -10,7 +10,10 @@ public class AsteroidTests : PlayerTest {
 
 	[Fact]
 	public void CreateAsteroidStoresNameSizeAndModelForDynamics () {
-		Play ("load CreateAsteroid", "NameBox Ceres", "RealCometDropdown 1", "SizeSlider 2.5");
+		PlayerPrefs.SetInt ("AsteroidModel", 2);
+		Play ("load CreateAsteroid");
+		Assert.Null (GameObject.Find ("Asteroid2(Clone)"));
+		Play ("NameBox Ceres", "RealCometDropdown 1", "SizeSlider 2.5");
 		Assert.Null (GameObject.Find ("Asteroid"));
 		Assert.Equal (2.5f, GameObject.Find ("Asteroid1(Clone)").transform.localScale.x);
 
@@ -40,7 +43,12 @@ public class AsteroidTests : PlayerTest {
 
 	[Fact]
 	public void MantleCreatorRebuildsTheModelAndStoresModelAndMantle () {
-		Play ("load MantleCreator", "RealCometDropdown 1", "MantleDropdown 2");
+		PlayerPrefs.SetInt ("AsteroidModel", 2);
+		Play ("load MantleCreator");
+		Assert.Null (GameObject.Find ("Asteroid2(Clone)"));
+		Assert.Equal ("12 kg/m3", TextOf ("DensityValueText"));
+
+		Play ("RealCometDropdown 1", "MantleDropdown 2");
 		Assert.Null (GameObject.Find ("Asteroid0(Clone)"));
 		Assert.NotNull (GameObject.Find ("Asteroid1(Clone)"));
 		Assert.Equal ("mantleMaterial 2", MaterialOf ("default"));
