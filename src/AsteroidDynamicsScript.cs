@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class AsteroidDynamicsScript : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private Vector3 asteroidObjectPosition;
 
@@ -25,7 +25,7 @@ public class AsteroidDynamicsScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		camera_tra = GameObject.FindGameObjectWithTag("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 		asteroidObject = GameObject.Find ("Asteroid");
 		asteroidSpeedSlider = GameObject.Find ("SpeedSlider").GetComponent<Slider> ();
 		asteroidAngleSlider = GameObject.Find ("AngleSlider").GetComponent<Slider> ();
@@ -38,7 +38,7 @@ public class AsteroidDynamicsScript : MonoBehaviour {
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
 		// The prefab index comes from PlayerPrefs; a missing resource makes the cast null and the
 		// scale line throws.
-		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 
 		// Defaults to 0 if no size was saved, which gives a zero scale and an invisible asteroid.
 		asteroidScale = PlayerPrefs.GetFloat ("AsteroidSize");

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class AsteroidSize : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private Vector3 asteroidObjectPosition;
 	private int defaultAsteroidModel;
@@ -28,7 +28,7 @@ public class AsteroidSize : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		camera_tra = GameObject.FindGameObjectWithTag ("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 		asteroidObject = GameObject.Find ("Asteroid");
 		asteroidSizeSlider = GameObject.Find ("SizeSlider").GetComponent<Slider> ();
 		nextSceneButton = GameObject.Find ("NextSceneButton").GetComponent<Button> ();
@@ -36,7 +36,7 @@ public class AsteroidSize : MonoBehaviour {
 		Destroy (asteroidObject);
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
-		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 		defaultAsteroidModel = 0;
 
 		asteroidNameText = GameObject.Find ("AsteroidName").GetComponent<Text> ();

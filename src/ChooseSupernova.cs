@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ChooseSupernova : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private Text supernovaNameText;
 
 	public GameObject [] supernova;
@@ -21,7 +21,7 @@ public class ChooseSupernova : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		camera_tra = GameObject.FindGameObjectWithTag ("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 		supernovaNameText = GameObject.Find ("PlanetName").GetComponent<Text> ();
 		// The "CoreCollapse" object is shown as "Type II", but its object name is still what gets
 		// stored as the chosen type.

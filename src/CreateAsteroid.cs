@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class CreateAsteroid : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private Vector3 asteroidObjectPosition;
 	private int defaultAsteroidModel;
@@ -27,7 +27,7 @@ public class CreateAsteroid : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		camera_tra = GameObject.FindGameObjectWithTag ("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 		asteroidObject = GameObject.Find ("Asteroid");
 		asteroidSizeSlider = GameObject.Find ("SizeSlider").GetComponent<Slider> ();
 		asteroidNameInput = GameObject.Find ("NameBox").GetComponent<InputField> ();
@@ -37,7 +37,7 @@ public class CreateAsteroid : MonoBehaviour {
 		Destroy (asteroidObject);
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
-		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 		// Starts at the saved model, so a saved model other than the dropdown's is swapped for the
 		// dropdown's model on the first Update.
 		defaultAsteroidModel = PlayerPrefs.GetInt ("AsteroidModel");
@@ -60,7 +60,7 @@ public class CreateAsteroid : MonoBehaviour {
 			asteroidObjectPosition = new Vector3 (0, 0, 0);
 			// Dropdown index n loads "Objects/Asteroid" plus n, so option order must match
 			// resource names.
-			asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + realCometDropdown.value.ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+			asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + realCometDropdown.value.ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 
 			defaultAsteroidModel = realCometDropdown.value;
 		}

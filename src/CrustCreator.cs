@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class CrustCreator : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private GameObject asteroidMaterialObject;
 	private Vector3 asteroidObjectPosition;
@@ -31,7 +31,7 @@ public class CrustCreator : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		camera_tra = GameObject.FindGameObjectWithTag ("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 		nextSceneButton = GameObject.Find ("NextSceneButton").GetComponent<Button> ();
 		crustDropdown = GameObject.Find ("CrustDropdown").GetComponent<Dropdown> ();
 		// asteroidObject has not been assigned yet here, so this Destroy removes nothing.
@@ -48,7 +48,7 @@ public class CrustCreator : MonoBehaviour {
 		asteroidObjectPosition = new Vector3 (0, 0, 0);
 		int temp = PlayerPrefs.GetInt ("AsteroidModel");
 		Debug.Log (temp.ToString());
-		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 		
 	}
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MantleCreator : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private GameObject asteroidMaterialObject;
 	private Vector3 asteroidObjectPosition;
@@ -38,7 +38,7 @@ public class MantleCreator : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		camera_tra = GameObject.FindGameObjectWithTag ("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 		nextSceneButton = GameObject.Find ("NextSceneButton").GetComponent<Button> ();
 		mantleDropdown = GameObject.Find ("MantleDropdown").GetComponent<Dropdown> ();
 		realCometDropdown = GameObject.Find ("RealCometDropdown").GetComponent<Dropdown> ();
@@ -47,7 +47,7 @@ public class MantleCreator : MonoBehaviour {
 		Destroy (asteroidObject);
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0); 
-		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 		defaultAsteroidModel = PlayerPrefs.GetInt ("AsteroidModel");
 		defaultMantleMaterial = 0;
 
@@ -73,7 +73,7 @@ public class MantleCreator : MonoBehaviour {
 			Destroy (asteroidObject);
 
 			asteroidObjectPosition = new Vector3 (0, 0, 0);
-			asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + realCometDropdown.value.ToString()), asteroidObjectPosition, camera_tra.transform.rotation) as GameObject;
+			asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + realCometDropdown.value.ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 
 			defaultAsteroidModel = realCometDropdown.value;
 		}

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class NameCreator : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private InputField supernovaNameInput;
 	private Button nextSceneButton;
 
@@ -15,7 +15,7 @@ public class NameCreator : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		camera_tra = GameObject.FindGameObjectWithTag("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 		supernovaNameInput = GameObject.Find ("NameBox").GetComponent<InputField> ();
 		nextSceneButton = GameObject.Find ("NextSceneButton").GetComponent<Button> ();
 	}

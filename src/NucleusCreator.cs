@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class NucleusCreator : MonoBehaviour {
 
-	private GameObject camera_tra;
+	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private Vector3 asteroidObjectPosition;
 	private int defaultAsteroidModel;
@@ -33,7 +33,7 @@ public class NucleusCreator : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		camera_tra = GameObject.FindGameObjectWithTag ("MainCamera");
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 		// Uses the placeholder already in the scene; it needs a Renderer on its root.
 		asteroidObject = GameObject.Find ("Asteroid");
 		nextSceneButton = GameObject.Find ("NextSceneButton").GetComponent<Button> ();
