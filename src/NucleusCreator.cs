@@ -9,7 +9,7 @@ public class NucleusCreator : MonoBehaviour {
 	private GameObject mainCamera;
 	private GameObject asteroidObject;
 	private Vector3 asteroidObjectPosition;
-	private int defaultAsteroidModel;
+	private int defaultNucleusMaterial;
 
 	// sliders
 	private Slider asteroidSizeSlider;
@@ -40,8 +40,7 @@ public class NucleusCreator : MonoBehaviour {
 		nucleusDropdown = GameObject.Find ("NucleusDropdown").GetComponent<Dropdown> ();
 		nucleusDensityText = GameObject.Find ("DensityValueText").GetComponent<Text> ();	
 
-		// Tracks the nucleus dropdown value, not a model index.
-		defaultAsteroidModel = 0;
+		defaultNucleusMaterial = 0;
 
 		asteroidNameText = GameObject.Find ("AsteroidName").GetComponent<Text> ();
 		asteroidName = PlayerPrefs.GetString ("AsteroidName");
@@ -55,7 +54,7 @@ public class NucleusCreator : MonoBehaviour {
 		Debug.Log (nucleusDensityStrings [1]);
 
 		// Index 0 at start matches the dropdown's first option.
-		nucleusDensityText.text = nucleusDensityStrings [defaultAsteroidModel];
+		nucleusDensityText.text = nucleusDensityStrings [defaultNucleusMaterial];
 
 	}
 
@@ -63,10 +62,10 @@ public class NucleusCreator : MonoBehaviour {
 	void Update () {
 		
 		// Index must lie within both nucleusMaterials and the three density labels.
-		if (nucleusDropdown.value != defaultAsteroidModel) {
+		if (nucleusDropdown.value != defaultNucleusMaterial) {
 			asteroidObject.GetComponent<Renderer> ().material = nucleusMaterials[nucleusDropdown.value];
-			defaultAsteroidModel = nucleusDropdown.value;
-			nucleusDensityText.text = nucleusDensityStrings [defaultAsteroidModel];
+			defaultNucleusMaterial = nucleusDropdown.value;
+			nucleusDensityText.text = nucleusDensityStrings [defaultNucleusMaterial];
 		}
 	}
 
