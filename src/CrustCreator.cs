@@ -46,8 +46,7 @@ public class CrustCreator : MonoBehaviour {
 		asteroidNameText.text = asteroidName;
 
 		asteroidObjectPosition = new Vector3 (0, 0, 0);
-		int temp = PlayerPrefs.GetInt ("AsteroidModel");
-		Debug.Log (temp.ToString());
+		Debug.Log (PlayerPrefs.GetInt ("AsteroidModel").ToString());
 		asteroidObject = Instantiate (Resources.Load("Objects/Asteroid" + PlayerPrefs.GetInt ("AsteroidModel").ToString()), asteroidObjectPosition, mainCamera.transform.rotation) as GameObject;
 		
 	}

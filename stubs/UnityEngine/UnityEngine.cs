@@ -9,7 +9,7 @@ namespace UnityEngine {
 		public string name;
 
 		public static implicit operator bool (Object o) {
-			return (object)o != null;
+			return o != null;
 		}
 
 		/// <summary>Deep copy (children and components) into the scene, named "name(Clone)".</summary>
